@@ -238,6 +238,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             this.label1.Size = new System.Drawing.Size(41, 12);
             this.label1.TabIndex = 4;
             this.label1.Text = "label1";
+            this.label1.Click += new System.EventHandler(this.label1_Click);
             // 
             // DEL_DataChart
             // 

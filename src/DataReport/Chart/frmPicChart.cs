@@ -88,7 +88,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     break;
                 case 4:
                     p5.Visible = isShow;
-                    pc5.BackColor = Color.FromArgb(122, Color.DarkOrchid);
+                    pc5.BackColor = Color.FromArgb(122, Color.Brown);
                     lblItems5.Text = name;
                     break;
             }
