@@ -1,0 +1,99 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IXRITOR.TELRABEX.Client.DataReport;
+using Xunit;
+using ZedGraph;
+using Label = System.Windows.Forms.Label;
+
+namespace DataReport.Tests
+{
+    public class ChartTests
+    {
+        public const string SevenDays = @"1\1号楼1层电表_2024年3月1日至7日_测试公司_七日曲线\1\1\2024-03-01\2024-03-07\1\1";
+
+        static double[] Points(CurveItem curve, string axis)
+        {
+            return (double[])typeof(CurveItem).GetField(axis, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(curve);
+        }
+
+        [Fact]
+        public void OneDayRequestDrawsTheHourlyRowsOfItsMeter()
+        {
+            using (Run run = new Run(StartTests.OneDay))
+            {
+                CurveItem curve = Assert.Single(run.Find<MyZGCChart>().GraphPane.CurveList);
+                Assert.IsType<LineItem>(curve);
+                Assert.Equal(new double[] { 0, 6, 12, 18 }, Points(curve, "X"));
+                Assert.Equal(new double[] { 1.5, 2.25, 6.75, 4.5 }, Points(curve, "Y"));
+                DataGridView dgv = run.Find<DataGridView>("dgv_Chart");
+                string[] hours = dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+                Assert.Equal(24, hours.Length);
+                Assert.Equal(new[] { "0时=1.500", "6时=2.250", "12时=6.750", "18时=4.500" }, hours.Where(h => !h.EndsWith("N/A")));
+                Assert.True(run.Find<RadioButton>("rbBar").Visible);
+            }
+        }
+
+        [Fact]
+        public void SevenDayRequestDrawsACurveADayThatTheMenuHidesAndShows()
+        {
+            using (Run run = new Run(SevenDays))
+            {
+                MyZGCChart zgc = run.Find<MyZGCChart>();
+                Assert.Equal(7, zgc.GraphPane.CurveList.Count);
+                Assert.False(run.Find<RadioButton>("rbBar").Visible);
+                Assert.Equal(7, zgc.cms.Items.Count);
+                Assert.Equal(8, run.Find<DataGridView>("dgv_Chart").Columns.Count);
+                zgc.cms.Items[2].PerformClick();
+                Assert.Equal(6, zgc.GraphPane.CurveList.Count);
+                Assert.DoesNotContain(zgc.GraphPane.CurveList, c => Points(c, "Y").Contains(3.8));
+                zgc.cms.Items[2].PerformClick();
+                Assert.Equal(7, zgc.GraphPane.CurveList.Count);
+            }
+        }
+
+        [Fact]
+        public void ControlsSwitchBarAreaAndYMaximum()
+        {
+            using (Run run = new Run(StartTests.OneDay))
+            {
+                GraphPane pane = run.Find<MyZGCChart>().GraphPane;
+                run.Find<RadioButton>("rbBar").Checked = true;
+                Assert.IsType<BarItem>(Assert.Single(pane.CurveList));
+                run.Find<CheckBox>("chkArea").Checked = true;
+                Assert.True(run.Find<RadioButton>("rbCurve").Checked);
+                Assert.NotNull(((LineItem)Assert.Single(pane.CurveList)).Line.Fill);
+                run.Find<NumericUpDown>("nudYMax").Value = 50;
+                Assert.False(pane.YAxis.Scale.MaxAuto);
+                run.Find<RadioButton>("rbBar").Checked = true;
+                Assert.Equal(50, pane.YAxis.Scale.Max);
+                run.Find<NumericUpDown>("nudYMax").Value = 0;
+                Assert.True(pane.YAxis.Scale.MaxAuto);
+            }
+        }
+
+        [Fact]
+        public void ExportWritesTheDataTab()
+        {
+            using (Run run = new Run(StartTests.OneDay))
+            {
+                Run.Click(Run.Find<Label>(run.Find<frmZedGraph>(), "label1"));
+                string[] csv = run.Csv();
+                Assert.Equal("//*** 报表类型：测试公司     ***//,", csv[1]);
+                Assert.Equal(new[] { ",3月1日", "0时,1.500", "1时,N/A" }, csv.Skip(7).Take(3));
+                Assert.Equal(8 + 24, csv.Length);
+                Assert.Equal(new[] { "文件保存成功！" }, run.Messages);
+            }
+            using (Run run = new Run(SevenDays))
+            {
+                Run.Click(Run.Find<Label>(run.Find<frmZedGraph>(), "label1"));
+                string[] csv = run.Csv();
+                string[] days = csv.Skip(8).ToArray();
+                Assert.Equal(25, days[0].Split(',').Length);
+                Assert.Equal(new[] { "2024-03-01", "2024-03-02", "2024-03-03", "2024-03-04", "2024-03-05", "2024-03-06", "2024-03-07" },
+                    days.Skip(1).Select(d => d.Split(',')[0]));
+                Assert.Equal(",,,,,,,,,2.8,,,,,,,,,,,,4,,,", days[2].Substring(10));
+            }
+        }
+    }
+}
