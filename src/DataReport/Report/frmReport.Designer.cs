@@ -61,7 +61,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lblParams.Location = new System.Drawing.Point(6, 26);
             this.lblParams.Name = "lblParams";
-            this.lblParams.Size = new System.Drawing.Size(700, 16);
+            this.lblParams.Size = new System.Drawing.Size(700, 28);
             this.lblParams.TabIndex = 2;
             // 
             // label1
@@ -86,13 +86,13 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             | System.Windows.Forms.AnchorStyles.Right)));
             this.dgvReport.BackgroundColor = System.Drawing.Color.White;
             this.dgvReport.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.dgvReport.Location = new System.Drawing.Point(0, 48);
+            this.dgvReport.Location = new System.Drawing.Point(0, 58);
             this.dgvReport.Name = "dgvReport";
             this.dgvReport.ReadOnly = true;
             this.dgvReport.RowHeadersVisible = false;
             this.dgvReport.RowTemplate.Height = 23;
             this.dgvReport.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgvReport.Size = new System.Drawing.Size(714, 284);
+            this.dgvReport.Size = new System.Drawing.Size(714, 274);
             this.dgvReport.TabIndex = 4;
             // 
             // frmReport
