@@ -34,6 +34,19 @@ namespace DataReport.Tests
             }
         }
 
+        [Theory]
+        [InlineData(@"2\1号楼_2024年3月1日至2日_测试公司_账户日用量明细\101\1\2024-03-01\2024-03-02\2", new double[] { 1, 2 }, new double[] { 10, 12 })]
+        [InlineData(@"6\1号子系统_2024年3月1日_测试公司_子系统逐时用量\1\1_2\1\2024-03-01\2024-03-01\1", new double[] { 8, 9 }, new double[] { 3, 4 })]
+        public void AccountAndSubsystemRequestsDrawTheirRows(string request, double[] x, double[] y)
+        {
+            using (Run run = new Run(request))
+            {
+                CurveItem curve = Assert.Single(run.Find<MyZGCChart>().GraphPane.CurveList);
+                Assert.Equal(x, Points(curve, "X"));
+                Assert.Equal(y, Points(curve, "Y"));
+            }
+        }
+
         [Fact]
         public void SevenDayRequestDrawsACurveADayThatTheMenuHidesAndShows()
         {

@@ -35,11 +35,11 @@ namespace DataReport.Tests
         }
 
         [Fact]
-        public void MissingTableShowsFailureForReportsAndEmptyChartForCharts()
+        public void MissingTableOrFileShowsFailureForReportsAndEmptyChartForCharts()
         {
             using (Run run = new Run(@"22\收费汇总_2024年3月1日至7日_测试公司_收费汇总报表\0\1\0\2024-03-01\2024-03-07"))
                 Assert.Equal(new[] { "报表数据获取失败，请与系统管理员联系！" }, run.Messages);
-            using (Run run = new Run(@"2\1号楼_2024年3月1日至7日_测试公司_账户日用量明细\101\1\2024-03-01\2024-03-07\1"))
+            using (Run run = new Run(StartTests.OneDay, data: false))
             {
                 Assert.Empty(run.Messages);
                 Assert.Empty(run.Find<MyZGCChart>().GraphPane.CurveList);

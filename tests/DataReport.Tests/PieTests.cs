@@ -26,6 +26,18 @@ namespace DataReport.Tests
             }
         }
 
+        [Theory]
+        [InlineData(@"4\1号楼分用途_2024年3月1日_测试公司_分属性用量排名\101\1\2024-03-01\2024-03-01\1\2", "属性名称", "照明 (75.0%)", "空调 (25.0%)")]
+        [InlineData(@"5\各子系统_2024年3月1日_测试公司_子系统用量排名\1\1_2\1\2024-03-01\2024-03-01", "子系统", "电力子系统 (60.0%)", "水务子系统 (40.0%)")]
+        public void ItemAndSubsystemPiesNameTheirSlices(string request, string header, string first, string second)
+        {
+            using (Run run = new Run(request))
+            {
+                Assert.Equal(new[] { first, second }, run.Find<MyPicCharts>().Texts);
+                Assert.Equal(header, run.Find<DataGridView>("dgv_Chart").Columns[0].HeaderText);
+            }
+        }
+
         [Fact]
         public void Label1OpensThePieInItsOwnWindowWhichTurnsWhileTheMouseIsHeld()
         {

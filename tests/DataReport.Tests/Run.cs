@@ -15,7 +15,7 @@ namespace DataReport.Tests
 {
     /// <summary>
     /// Starts DEL_DataChart as the TELRABEX client does: the request into TELRABEX.ini, then "17 0";
-    /// the INavigator stand-in answers from Data/INavigator.xml. Message boxes are recorded and
+    /// the INavigator stand-in answers from Data/INavigator.xml (or finds no file). Message boxes are recorded and
     /// closed; a save dialog saves to SaveAs.
     /// </summary>
     class Run : IDisposable
@@ -25,10 +25,12 @@ namespace DataReport.Tests
         public string SaveAs = Path.Combine(Path.GetTempPath(), "DataReport.Tests.csv");
         System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer();
 
-        public Run(string request, string picCount = "5")
+        public Run(string request, string picCount = "5", bool data = true)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            File.Copy(Path.Combine(dir, "Data", "INavigator.xml"), Path.Combine(dir, "INavigator.xml"), true);
+            File.Delete(Path.Combine(dir, "INavigator.xml"));
+            if (data)
+                File.Copy(Path.Combine(dir, "Data", "INavigator.xml"), Path.Combine(dir, "INavigator.xml"));
             File.WriteAllText(Path.Combine(dir, "TELRABEX.ini"), "[Client]\r\nData_Report=" + request + "\r\nPicCount=" + picCount + "\r\n");
             File.Delete(SaveAs);
             dialogs.Interval = 50;
