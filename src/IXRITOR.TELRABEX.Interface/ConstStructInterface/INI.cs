@@ -22,14 +22,15 @@ namespace IXRITOR.TELRABEX.Interface.ConstStructInterface
             foreach (string line in File.ReadAllLines(path, Encoding.Default))
             {
                 string s = line.Trim();
+                int eq = s.IndexOf('=');
                 if (s.StartsWith("[") && s.EndsWith("]"))
                 {
                     current = s.Substring(1, s.Length - 2).Trim();
                 }
-                else if (s.IndexOf('=') > 0 && current.Equals(section, StringComparison.OrdinalIgnoreCase)
-                    && s.Substring(0, s.IndexOf('=')).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
+                else if (eq > 0 && current.Equals(section, StringComparison.OrdinalIgnoreCase)
+                    && s.Substring(0, eq).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
                 {
-                    value = s.Substring(s.IndexOf('=') + 1).Trim();
+                    value = s.Substring(eq + 1).Trim();
                     return ent.Yes;
                 }
             }
