@@ -82,9 +82,12 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
         //   (case-insensitive, as DataColumnCollection.Contains is) must equal the row's value,
         //   converted to the column's type; an array field (sysCode, AccItem) must contain it.
         //   String fields are not matched: acItem ("ACITEM3"), FilterValue and MeterItem name a
-        //   selector for the server, not a value a row holds.
+        //   selector for the server, not a value a row holds. In AccItem, an item category with
+        //   no item chosen holds 0 and puts no condition.
         // - startTime/endTime (startDate/endDate) bound HDSAVETIME ("yyyy-MM-dd HH:mm:ss")
         //   where the table has it: start <= t < end.Date + 1 day; rows then come sorted by it.
+        // - a curve's cycle (cycleType, deType: 1 hours, 2 days, 3 months) answers one row per
+        //   period, HDSAVETIME cut to it and HDUSED the sum of its rows.
         // A missing file or table, or a file that can't be read, answers No and leaves `dt` as it is.
         private static ent Answer(string table, object query, ref DataTable dt)
         {
@@ -99,6 +102,7 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
 
                 List<KeyValuePair<DataColumn, object[]>> match = new List<KeyValuePair<DataColumn, object[]>>();
                 DateTime? start = null, end = null;
+                int cycle = 0;
                 FieldInfo[] fields = query == null ? new FieldInfo[0] : query.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
                 foreach (FieldInfo f in fields)
                 {
@@ -110,9 +114,11 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
                         if (n == "endtime" || n == "enddate") end = (DateTime)v;
                         continue;
                     }
+                    if (f.Name == "cycleType" || f.Name == "deType") cycle = (int)v;
                     if (v == null || v is string || !src.Columns.Contains(f.Name)) continue;
                     DataColumn col = src.Columns[f.Name];
-                    object[] values = v is Array ? ((Array)v).Cast<object>().ToArray() : new object[] { v };
+                    object[] values = v is Array ? ((Array)v).Cast<object>().Where(x => f.Name != "AccItem" || !0.Equals(x)).ToArray() : new object[] { v };
+                    if (values.Length == 0) continue;
                     match.Add(new KeyValuePair<DataColumn, object[]>(col,
                         values.Select(x => Convert.ChangeType(x, col.DataType, CultureInfo.InvariantCulture)).ToArray()));
                 }
@@ -127,7 +133,19 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
                 }
 
                 DataTable copy = src.Clone();
-                foreach (DataRow r in rows) copy.ImportRow(r);
+                DataRow last = null;
+                foreach (DataRow r in rows)
+                {
+                    string period = Period(r, cycle);
+                    if (period != null && last != null && period == last["HDSAVETIME"].ToString())
+                    {
+                        last["HDUSED"] = Convert.ToDouble(last["HDUSED"]) + Convert.ToDouble(r["HDUSED"]);
+                        continue;
+                    }
+                    copy.ImportRow(r);
+                    last = copy.Rows[copy.Rows.Count - 1];
+                    if (period != null) last["HDSAVETIME"] = period;
+                }
                 dt = copy;
                 return ent.Yes;
             }
@@ -136,6 +154,15 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
                 Console.Error.WriteLine("INavigator.xml: " + e.Message);
                 return ent.No;
             }
+        }
+
+        // The row's period of a curve's cycle as "yyyy-MM-dd HH:mm:ss"; null for no cycle or a table without usage.
+        private static string Period(DataRow r, int cycle)
+        {
+            if (cycle < 1 || cycle > 3 || !r.Table.Columns.Contains("HDUSED") || !r.Table.Columns.Contains("HDSAVETIME")) return null;
+            DateTime t = SaveTime(r);
+            t = cycle == 1 ? t.Date.AddHours(t.Hour) : cycle == 2 ? t.Date : new DateTime(t.Year, t.Month, 1);
+            return t.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         private static DateTime SaveTime(DataRow r)

@@ -48,6 +48,21 @@ namespace DataReport.Tests
         }
 
         [Fact]
+        public void MonthRequestDrawsOnePointADayCarryingThatDaysTotal()
+        {
+            using (Run run = new Run(@"1\1号楼1层电表_2024年3月_测试公司_月曲线\1\1\2024-03-01\2024-03-31\1\2"))
+            {
+                CurveItem curve = Assert.Single(run.Find<MyZGCChart>().GraphPane.CurveList);
+                Assert.Equal(new double[] { 1, 2, 3, 4, 5, 6, 7, 8 }, Points(curve, "X"));
+                Assert.Equal(new double[] { 15, 6.8, 8.8, 10.8, 12.8, 14.8, 16.8, 96 }, Points(curve, "Y"));
+                DataGridView dgv = run.Find<DataGridView>("dgv_Chart");
+                string[] days = dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+                Assert.Equal(31, days.Length);
+                Assert.Equal(new[] { "1号=15.000", "2号=6.800", "3号=8.800", "4号=10.800", "5号=12.800", "6号=14.800", "7号=16.800", "8号=96.000" }, days.Where(d => !d.EndsWith("N/A")));
+            }
+        }
+
+        [Fact]
         public void SevenDayRequestDrawsACurveADayThatTheMenuHidesAndShows()
         {
             using (Run run = new Run(SevenDays))
