@@ -117,7 +117,8 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
                     if (f.Name == "cycleType" || f.Name == "deType") cycle = (int)v;
                     if (v == null || v is string || !src.Columns.Contains(f.Name)) continue;
                     DataColumn col = src.Columns[f.Name];
-                    object[] values = v is Array ? ((Array)v).Cast<object>().Where(x => f.Name != "AccItem" || !0.Equals(x)).ToArray() : new object[] { v };
+                    object[] values = v is Array ? ((Array)v).Cast<object>().ToArray() : new object[] { v };
+                    if (f.Name == "AccItem") values = values.Where(x => !0.Equals(x)).ToArray();
                     if (values.Length == 0) continue;
                     match.Add(new KeyValuePair<DataColumn, object[]>(col,
                         values.Select(x => Convert.ChangeType(x, col.DataType, CultureInfo.InvariantCulture)).ToArray()));
@@ -133,10 +134,11 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
                 }
 
                 DataTable copy = src.Clone();
+                bool totals = cycle >= 1 && cycle <= 3 && src.Columns.Contains("HDSAVETIME") && src.Columns.Contains("HDUSED");
                 DataRow last = null;
                 foreach (DataRow r in rows)
                 {
-                    string period = Period(r, cycle);
+                    string period = totals ? Period(SaveTime(r), cycle) : null;
                     if (period != null && last != null && period == last["HDSAVETIME"].ToString())
                     {
                         last["HDUSED"] = Convert.ToDouble(last["HDUSED"]) + Convert.ToDouble(r["HDUSED"]);
@@ -156,11 +158,9 @@ namespace IXRITOR.TELRABEX.Client.CliertToINavigator
             }
         }
 
-        // The row's period of a curve's cycle as "yyyy-MM-dd HH:mm:ss"; null for no cycle or a table without usage.
-        private static string Period(DataRow r, int cycle)
+        // The start of t's period in a curve's cycle (1 hour, 2 day, 3 month), as HDSAVETIME holds it.
+        private static string Period(DateTime t, int cycle)
         {
-            if (cycle < 1 || cycle > 3 || !r.Table.Columns.Contains("HDUSED") || !r.Table.Columns.Contains("HDSAVETIME")) return null;
-            DateTime t = SaveTime(r);
             t = cycle == 1 ? t.Date.AddHours(t.Hour) : cycle == 2 ? t.Date : new DateTime(t.Year, t.Month, 1);
             return t.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
