@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -78,6 +79,28 @@ namespace DataReport.Tests
                 zgc.cms.Items[2].PerformClick();
                 Assert.Equal(7, zgc.GraphPane.CurveList.Count);
             }
+        }
+
+        [Fact]
+        public void NewRequestsToTheOpenWindowDrawEachCurveInItsMenuColour()
+        {
+            using (Run run = new Run(StartTests.OneDay))
+            {
+                MyZGCChart zgc = run.Find<MyZGCChart>();
+                run.Send(SevenDays.Replace("2024-03-07", "2024-03-08").Replace("2024-03-01", "2024-03-02"));
+                Assert.Equal(7, zgc.GraphPane.CurveList.Count);
+                Assert.Equal(zgc.cms.Items.Cast<ToolStripItem>().Select(i => i.ForeColor), zgc.GraphPane.CurveList.Select(Colour));
+                run.Send(StartTests.OneDay.Replace("2024-03-01", "2024-04-01"));
+                Assert.Equal(new[] { "查询到空数据！" }, run.Messages);
+                run.Send(StartTests.OneDay);
+                Assert.Equal(Color.DodgerBlue, Colour(Assert.Single(zgc.GraphPane.CurveList)));
+                Assert.Single(zgc.cms.Items);
+            }
+        }
+
+        static Color Colour(CurveItem curve)
+        {
+            return (Color)typeof(CurveItem).GetField("Color", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(curve);
         }
 
         [Fact]

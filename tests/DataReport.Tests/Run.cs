@@ -31,13 +31,27 @@ namespace DataReport.Tests
             File.Delete(Path.Combine(dir, "INavigator.xml"));
             if (data)
                 File.Copy(Path.Combine(dir, "Data", "INavigator.xml"), Path.Combine(dir, "INavigator.xml"));
-            File.WriteAllText(Path.Combine(dir, "TELRABEX.ini"), "[Client]\r\nData_Report=" + request + "\r\nPicCount=" + picCount + "\r\n");
+            Ini(request, picCount);
             File.Delete(SaveAs);
             dialogs.Interval = 50;
             dialogs.Tick += new EventHandler(Answer);
             dialogs.Start();
             Form = new DEL_DataChart(new string[] { "17", "0" });
             Form.Show();
+            Wait(2200);
+        }
+
+        static void Ini(string request, string picCount)
+        {
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TELRABEX.ini"), "[Client]\r\nData_Report=" + request + "\r\nPicCount=" + picCount + "\r\n");
+        }
+
+        /// <summary>Sends the open window a new request as the TELRABEX client does: the INI, then message 11111 with WParam 17.</summary>
+        public void Send(string request)
+        {
+            Ini(request, "5");
+            Message m = Message.Create(Form.Handle, 11111, (IntPtr)17, IntPtr.Zero);
+            typeof(Form).GetMethod("DefWndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { m });
             Wait(2200);
         }
 

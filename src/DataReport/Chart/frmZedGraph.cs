@@ -29,6 +29,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         /// </summary>
         public void ReSearch(ArrayList arr)
         {
+            myZgc.ChartClear();
             myZgc.CreateChart_Curve(arr);
         }
 

@@ -38,6 +38,7 @@ namespace IXRITOR.TELRABEX.Client.DELStyles
             tabs.Add(tab);
             pages.Add(page);
             page.Visible = false;
+            page.Top = 30;
             this.Controls.Add(tab);
             this.Controls.Add(page);
             LayoutTabs();

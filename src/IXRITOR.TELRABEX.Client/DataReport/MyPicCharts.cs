@@ -71,6 +71,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             this.EdgeColorType = EdgeColorType.EnhancedContrast;
             this.InitialAngle = 120f;
 
+            this.MouseDown -= new MouseEventHandler(pieChart_MouseDown);
+            this.MouseUp -= new MouseEventHandler(pieChart_MouseUp);
             this.MouseDown += new MouseEventHandler(pieChart_MouseDown);
             this.MouseUp += new MouseEventHandler(pieChart_MouseUp);
         }

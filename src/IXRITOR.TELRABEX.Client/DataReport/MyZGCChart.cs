@@ -241,6 +241,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             this.GraphPane.CurveList.Clear();
             this.AxisChange();
             cms.Items.Clear();
+            cms.Tag = "N";
             this.Refresh();
         }
 
