@@ -307,7 +307,11 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 timer1.Enabled = true;
             }
             catch
-            { }
+            {
+                cEnum.Show("报表类型参数错误！请与系统管理员联系！");
+                Close();
+                return ent.No;
+            }
 
             return ent.Yes;
 		}
@@ -1046,7 +1050,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             if (ic.GetCAItems(ref _dta) == 0)
             {
                 string strAcItemData = "";
-                foreach (DataRow _dr in dt_Chart.Rows)
+                foreach (DataRow _dr in dr1)
                 {
                     dgv_Chart.Rows.Add(1);
                     strAcItemData = _dta.Select("ITEMID=" + _dr["acItem"])[0][strAcItem].ToString();
@@ -1055,7 +1059,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     aCNames[_n + 1] = strAcItemData;
                     dgv_Chart.Rows[dgv_Chart.Rows.Count - 1].Cells[0].Value = aCNames[_n + 1];
 
-                    double used100 = (double.Parse(_dr["HDUSED"].ToString()) / dusedSum) * 100;
+                    double used100 = dusedSum == 0.0 ? 0.0 : (double.Parse(_dr["HDUSED"].ToString()) / dusedSum) * 100;
                     if (_n < n)
                     {
                         if (_n < n - 1)
@@ -2211,21 +2215,22 @@ namespace IXRITOR.TELRABEX.Client.DataReport
 
         public void WriteCSV(bool append, ArrayList ls)
         {
+            SaveFileDialog savefile = new SaveFileDialog();
             try
             {
-                SaveFileDialog savefile = new SaveFileDialog();
                 savefile.Filter = "csv Text Files(*.csv)|*.csv";
                 if (savefile.ShowDialog() == DialogResult.OK)
                 {
                     //---传false或者不传参数，文件存在的话，会先清空，然后再写入---
-                    StreamWriter file = new StreamWriter(savefile.FileName, append, System.Text.Encoding.Default);
-                    foreach (string[] strArr in ls)
+                    using (StreamWriter file = new StreamWriter(savefile.FileName, append, System.Text.Encoding.Default))
                     {
-                        file.WriteLine(String.Join(",", strArr));
+                        foreach (string[] strArr in ls)
+                        {
+                            file.WriteLine(String.Join(",", strArr));
+                        }
+                        file.Flush();
+                        file.Close();
                     }
-                    file.Flush();
-                    file.Close();
-                    savefile.Dispose();
                     cEnum.Show("文件保存成功！");
                 }
             }
@@ -2235,7 +2240,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
             finally
             {
-                
+                savefile.Dispose();
             }
         }      
      
@@ -2724,6 +2729,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             sRep.AccItem[4] = int.Parse(sA[4]);
             sRep.AccItem[5] = int.Parse(sA[5]);
             sRep.AccItem[6] = int.Parse(sA[6]);
+            sRep.AccItem[7] = int.Parse(sA[7]);
             if (ic.GetTableReport38(sRep, ref dt_Chart,ref para24) == ent.Yes)
             {
                 string strNull = "";
