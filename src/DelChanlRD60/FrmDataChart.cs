@@ -1047,7 +1047,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     dusedSum += double.Parse(_dr["HDUSED"].ToString());
             }
 
-            if (ic.GetCAItems(ref _dta) == 0)
+            if (ic.GetCAItems(ref _dta) == ent.Yes)
             {
                 string strAcItemData = "";
                 foreach (DataRow _dr in dr1)
@@ -1562,7 +1562,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 }
                 _path = _path + props[1].Split('_')[0] + @"\";
                 sAccount _sc = new sAccount();
-                if (ic.GetSelAccount(int.Parse(props[3]), ref _sc) == 0)
+                if (ic.GetSelAccount(int.Parse(props[3]), ref _sc) == ent.Yes)
                 {
                     _path = _path + _sc.ACTelNum + @"\";
                     _path = _path + props[1].Split('_')[1] + @"\";

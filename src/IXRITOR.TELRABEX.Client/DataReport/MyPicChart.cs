@@ -111,7 +111,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
 			Color[] cs = new Color[itemsCount];
 			for(int i = 0;i<itemsCount;i++)
 			{
-				cs[i] = this.cs[i%8];
+				cs[i] = this.cs[i%this.cs.Length];
 			}
 			return cs;
 		}

@@ -104,7 +104,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             Color[] results = new Color[itemsCount];
             for (int i = 0; i < itemsCount; i++)
             {
-                results[i] = cs[i % 11];
+                results[i] = cs[i % cs.Length];
             }
             return results;
         }
