@@ -355,7 +355,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
 
         public DEL_DataChart(string[] args)
         {
-            message = new string[2];
             message = args;
             InitializeComponent();
         }		
@@ -642,7 +641,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             dgv_Chart.Columns[0].Width = 140;
             dgv_Chart.Columns[1].Width = 90;
             dgv_Chart.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            string[] strC = new string[0];
             string strUnit = "吨";//（表具类型）1:电表 2:热量表 3:水表 4:冷量表 5:热水表
             if (subType == 1)
             {
@@ -683,12 +681,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             dgv_Chart.Rows.Clear();
             dgv_Chart.Columns.Clear();
-            string[] strC = new string[0];
-            string strUnit = "吨";//（表具类型）1:电表 2:热量表 3:水表 4:冷量表 5:热水表
-            if (subType == 1)
-            {
-                strUnit = "度";
-            }
             strCustom = "";
             GetCustom1(cycleType);
             if (strCustom.Trim().Equals(""))
@@ -813,8 +805,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             aCNames = new string[dt_Chart.Rows.Count + 1];
             aCNames[0] = props[1];
 
-            sAccount accountInfo = new sAccount();
-            string[] strC = new string[0];
             int _n = 0;
             decimal _s = 0.000M;
             double _bfb = 100;
@@ -857,9 +847,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             foreach (DataRow _dr in dr1)
             {
                 dgv_Chart.Rows.Add(1);
-
-                strC = new string[3];
-                strC[0] = "  ";
 
                 aCNames[_n + 1] = _dr["ACNAME"].ToString();
                 dgv_Chart.Rows[dgv_Chart.Rows.Count - 1].Cells[0].Value = aCNames[_n + 1];
@@ -923,8 +910,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             aCNames = new string[dt_Chart.Rows.Count + 1];
             aCNames[0] = props[1];
 
-            sSubServerInfo subServer = new sSubServerInfo();
-            string[] strC = new string[0];
             int _n = 0;
             decimal _s = 0.000M;
             double _bfb = 100;
@@ -957,9 +942,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             foreach (DataRow _dr in dr1)
             {
                 dgv_Chart.Rows.Add(1);
-
-                strC = new string[3];
-                strC[0] = "  ";
 
                 aCNames[_n + 1] = _dr["ACNAME"].ToString();
                 dgv_Chart.Rows[dgv_Chart.Rows.Count - 1].Cells[0].Value = aCNames[_n + 1];
@@ -1025,7 +1007,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
 
             aCNames = new string[dt_Chart.Rows.Count + 1];
             aCNames[0] = props[1];
-            string[] strC = new string[0];
             int _n = 0;
             double _bfb = 100;
             decimal _s = 0.000M;
@@ -1841,7 +1822,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             string strNull = "";
             if (GetTableReport40(out strNull) == ent.Yes)
             {
-                string _path = ""; ;
+                string _path = "";
                 sAuthority _sA = new sAuthority();
                 if (ic.GetAuthority(ref _sA) == ent.Yes)
                 {
@@ -1861,8 +1842,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     cEnum.Show("无法读取用户名称，请与系统管理员联系！");
                 }
                 _path = _path + props[1].Split('_')[0] + @"\";
-                _path = _path + props[5].ToString() + @"\";
-                _path = _path + props[6].ToString() + @"\";
+                _path = _path + props[5] + @"\";
+                _path = _path + props[6] + @"\";
                 _path = _path + strNull + @"\";
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
@@ -1876,8 +1857,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             if (GetTableReport41() == ent.Yes)
             {
                 string _path = props[1].Split('_')[0] + @"\";
-                _path = _path + props[5].ToString() + @"\";
-                _path = _path + props[6].ToString() + @"\";
+                _path = _path + props[5] + @"\";
+                _path = _path + props[6] + @"\";
                 sAuthority _sA = new sAuthority();
                 if (ic.GetAuthority(ref _sA) == ent.Yes)
                 {
@@ -1909,8 +1890,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             if (GetTableReport43() == ent.Yes)
             {
                 string _path = props[1].Split('_')[0] + @"\";
-                _path = _path + props[4].ToString() + @"\";
-                _path = _path + props[5].ToString() + @"\";
+                _path = _path + props[4] + @"\";
+                _path = _path + props[5] + @"\";
                 _path = _path + props[1].Split('_')[2] + @"\";
                 sAuthority _sA = new sAuthority();
                 if (ic.GetAuthority(ref _sA) == ent.Yes)
@@ -1942,7 +1923,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             string strNull = "";
             if (GetTableReport45(out strNull) == ent.Yes)
             {
-                string _path = ""; ;
+                string _path = "";
                 sAuthority _sA = new sAuthority();
                 if (ic.GetAuthority(ref _sA) == ent.Yes)
                 {
@@ -1962,8 +1943,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     cEnum.Show("无法读取用户名称，请与系统管理员联系！");
                 }
                 _path = _path + props[1].Split('_')[0] + @"\";
-                _path = _path + props[4].ToString() + @"\";
-                _path = _path + props[5].ToString() + @"\";
+                _path = _path + props[4] + @"\";
+                _path = _path + props[5] + @"\";
                 _path = _path + strNull + @"\";
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
@@ -1977,7 +1958,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             string strNull = "";
             if (GetTableReport46(out strNull) == ent.Yes)
             {
-                string _path = ""; ;
+                string _path = "";
                 sAuthority _sA = new sAuthority();
                 if (ic.GetAuthority(ref _sA) == ent.Yes)
                 {
@@ -1997,8 +1978,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     cEnum.Show("无法读取用户名称，请与系统管理员联系！");
                 }
                 _path = _path + props[1].Split('_')[0] + @"\";
-                _path = _path + props[5].ToString() + @"\";
-                _path = _path + props[6].ToString() + @"\";
+                _path = _path + props[5] + @"\";
+                _path = _path + props[6] + @"\";
                 _path = _path + strNull + @"\";
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
@@ -2092,7 +2073,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 if (dgv_Chart.Rows.Count > 0)
                 {
                     string[] aa;
-                    int i = 0;
                     aa = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
                     ls.Add(aa);
 
@@ -2134,7 +2114,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                             aa[1] = dgvr.Cells[1].Value.ToString();
                         }
                         ls.Add(aa);
-                        i++;
                     }
                     WriteCSV(false, ls);
                 }
@@ -2151,7 +2130,6 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             if (dgv_Chart.Rows.Count > 0)
             {
                 string[] aa;
-                int i = 0;
                 aa = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
                 ls.Add(aa);
 
@@ -2864,7 +2842,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             sRep.AccItem[5] = int.Parse(sA[5]);
             sRep.AccItem[6] = int.Parse(sA[6]);
             sRep.AccItem[7] = int.Parse(sA[7]);
-            if (ic.GetTableReport45(_path, (Object)sRep, ref dt_Chart,ref para24) == ent.Yes)
+            if (ic.GetTableReport45(_path, sRep, ref dt_Chart,ref para24) == ent.Yes)
             {
                 string strNull = "";
                 return CheckDTChart(out strNull);
@@ -2893,7 +2871,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             sRep.sysCode = sys1;
             sRep.startTime = DateTime.Parse(props[5]).Date;
             sRep.endTime = DateTime.Parse(props[6]).Date;
-            if (ic.GetTableReport45(_path, (Object)sRep, ref dt_Chart,ref para24) == ent.Yes)
+            if (ic.GetTableReport45(_path, sRep, ref dt_Chart,ref para24) == ent.Yes)
             {
                 string strNull = "";
                 return CheckDTChart(out strNull);

@@ -374,7 +374,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                                     break;
                             }
 
-                            xd[j] = double.Parse(x_temp.ToString());
+                            xd[j] = x_temp;
                             yd[j] = double.Parse(double.Parse(dt.Rows[j][yName].ToString()).ToString("0.000"));
 
 
@@ -540,7 +540,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             else
             {
                 this.GraphPane.YAxis.Scale.MaxAuto = false;
-                this.GraphPane.YAxis.Scale.Max = double.Parse(_max.ToString());
+                this.GraphPane.YAxis.Scale.Max = _max;
                 this.GraphPane.YAxis.Scale.Min = 0;
             }
             this.AxisChange();
