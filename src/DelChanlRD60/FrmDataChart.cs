@@ -318,7 +318,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         //---获取图表设置数据---
         private ent ReadINI(string keys, out string[] props)
         {
-            ent lenrt = ent.Yes;
+            ent ret = ent.Yes;
             INI ini = new INI();
             string path = "";
             if (ini.INIRead("Client", keys, ref path) == ent.Yes)
@@ -335,9 +335,9 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             else
             {
                 props = null;
-                lenrt = ent.No;
+                ret = ent.No;
             }
-            return lenrt;
+            return ret;
         }
         #endregion
 		public CliertToINavigator.INavigatorClient ic = new INavigatorClient();
@@ -1110,8 +1110,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                         break;
 
                 }
-                string[] wm = props[1].Split('_');
-                lblTitleLeft.Text = wm[0] + ": " + wm[1]+ "-"+ wm[2];
+                string[] titleParts = props[1].Split('_');
+                lblTitleLeft.Text = titleParts[0] + ": " + titleParts[1]+ "-"+ titleParts[2];
                 labelTime.Text = strTitle[2];
                 fzgc.ReSearch(arr_Chart);
                 ShowdgvMD(int.Parse(props[6]), int.Parse(props[7]));
@@ -1143,8 +1143,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                         strTitle[2] = "单位：千焦";
                         break;
                 }
-                string[] wm = props[1].Split('_');
-                lblTitleLeft.Text = wm[0] + ": " + wm[1] + "-" + wm[2];
+                string[] titleParts = props[1].Split('_');
+                lblTitleLeft.Text = titleParts[0] + ": " + titleParts[1] + "-" + titleParts[2];
                 labelTime.Text = strTitle[2];
                 fzgc.ReSearch(arr_Chart);
                 ShowdgvMD(int.Parse(props[3]), int.Parse(props[6]));
@@ -1159,8 +1159,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             if (GetTableACSummary() == ent.Yes)
             {
-                string[] wm = props[1].Split('_');
-                lblTitleLeft.Text = wm[0] + ": " + wm[1] + "-" + wm[2];
+                string[] titleParts = props[1].Split('_');
+                lblTitleLeft.Text = titleParts[0] + ": " + titleParts[1] + "-" + titleParts[2];
 
                 switch (int.Parse(props[3]))
                 {
@@ -1191,8 +1191,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             if (GetTableACItemSummary() == ent.Yes)
             {
-                string[] wm = props[1].Split('_');
-                lblTitleLeft.Text = wm[0] + ": " + wm[1] + "-" + wm[2];
+                string[] titleParts = props[1].Split('_');
+                lblTitleLeft.Text = titleParts[0] + ": " + titleParts[1] + "-" + titleParts[2];
 
                 switch (int.Parse(props[3]))
                 {
@@ -1223,8 +1223,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             if (GetTableReport5() == ent.Yes)
             {
-                string[] wm = props[1].Split('_');
-                lblTitleLeft.Text = wm[0] + ": " + wm[1] + "-" + wm[2];
+                string[] titleParts = props[1].Split('_');
+                lblTitleLeft.Text = titleParts[0] + ": " + titleParts[1] + "-" + titleParts[2];
 
                 switch (int.Parse(props[4]))
                 {
@@ -1278,8 +1278,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 }
 
 
-                string[] wm = props[1].Split('_');
-                lblTitleLeft.Text = wm[0] + ": " + wm[1] + "-" + wm[2];
+                string[] titleParts = props[1].Split('_');
+                lblTitleLeft.Text = titleParts[0] + ": " + titleParts[1] + "-" + titleParts[2];
 
                 labelTime.Text = strTitle[2];
                 fzgc.ReSearch(arr_Chart);
@@ -1357,7 +1357,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         //显示 -- 对象分类用量明细统计表
         private ent ShowStageAccUsedDetail(string rdlcName)
         {
-            if (ShowStageAccUsedDetail() == ent.Yes)
+            if (GetTableStageAccUsedDetail() == ent.Yes)
             {
                 string _path = props[1].Split('_')[0] + @"\";
                 _path = _path + props[4] + @"\";
@@ -1752,8 +1752,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         //显示 --核算日用量明细统计表--按账户归类
         private ent ShowReport38(string rdlcName)
         {
-            string strNull = "";
-            if (GetTableReport38(out strNull) == ent.Yes)
+            string para = "";
+            if (GetTableReport38(out para) == ent.Yes)
             {
                 string _path = "";
                 sAuthority _sA = new sAuthority();
@@ -1777,7 +1777,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 _path = _path + props[1].Split('_')[0] + @"\";
                 _path = _path + props[4] + @"\";
                 _path = _path + props[5] + @"\";
-                _path = _path + strNull;
+                _path = _path + para;
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
             }
@@ -1819,8 +1819,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         //显示 --当天数据收集用量统计表
         private ent ShowReport40(string rdlcName)
         {
-            string strNull = "";
-            if (GetTableReport40(out strNull) == ent.Yes)
+            string para = "";
+            if (GetTableReport40(out para) == ent.Yes)
             {
                 string _path = "";
                 sAuthority _sA = new sAuthority();
@@ -1844,7 +1844,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 _path = _path + props[1].Split('_')[0] + @"\";
                 _path = _path + props[5] + @"\";
                 _path = _path + props[6] + @"\";
-                _path = _path + strNull + @"\";
+                _path = _path + para + @"\";
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
             }
@@ -1920,8 +1920,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         //显示 --交易原始记录统计表--按类别
         private ent ShowReport45(string rdlcName)
         {
-            string strNull = "";
-            if (GetTableReport45(out strNull) == ent.Yes)
+            string para = "";
+            if (GetTableReport45(out para) == ent.Yes)
             {
                 string _path = "";
                 sAuthority _sA = new sAuthority();
@@ -1945,7 +1945,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 _path = _path + props[1].Split('_')[0] + @"\";
                 _path = _path + props[4] + @"\";
                 _path = _path + props[5] + @"\";
-                _path = _path + strNull + @"\";
+                _path = _path + para + @"\";
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
             }
@@ -1955,8 +1955,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         //显示 --交易原始记录统计表--按人分组
         private ent ShowReport46(string rdlcName)
         {
-            string strNull = "";
-            if (GetTableReport46(out strNull) == ent.Yes)
+            string para = "";
+            if (GetTableReport46(out para) == ent.Yes)
             {
                 string _path = "";
                 sAuthority _sA = new sAuthority();
@@ -1980,7 +1980,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 _path = _path + props[1].Split('_')[0] + @"\";
                 _path = _path + props[5] + @"\";
                 _path = _path + props[6] + @"\";
-                _path = _path + strNull + @"\";
+                _path = _path + para + @"\";
                 fr.ShowDetailsForFinancialOperations(dt_Chart, _path, rdlcName);
                 return ent.Yes;
             }
@@ -1993,65 +1993,65 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             ArrayList ls = new ArrayList();
             if (dgv.Rows.Count > 0)
             {
-                string[] aa;
+                string[] line;
                 int i = 0;
-                aa = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
-                ls.Add(aa);
+                line = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
+                ls.Add(line);
 
-                string[] woAdmin = props[1].Split('_');
+                string[] titleParts = props[1].Split('_');
                 string strOBJ = "", strTIME = "", strTYPE = "",strEC="";
-                if (woAdmin.Length == 4)
+                if (titleParts.Length == 4)
                 {
-                    strTYPE = woAdmin[3];
-                    strOBJ = woAdmin[0];
-                    strTIME = woAdmin[1];
-                    strEC = woAdmin[2];
+                    strTYPE = titleParts[3];
+                    strOBJ = titleParts[0];
+                    strTIME = titleParts[1];
+                    strEC = titleParts[2];
                 }
 
-                aa = new string[] { "//*** 报表类型：" + strTYPE + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 报表对象：" + strOBJ + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 单位：" + strEC + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 报表时间范围：" + strTIME + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 导出日期：" + DateTime.Now.ToShortDateString() + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 示例电子 ◎版权所有 2008-2009 \t***//", "" };
-                ls.Add(aa);
+                line = new string[] { "//*** 报表类型：" + strTYPE + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 报表对象：" + strOBJ + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 单位：" + strEC + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 报表时间范围：" + strTIME + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 导出日期：" + DateTime.Now.ToShortDateString() + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 示例电子 ◎版权所有 2008-2009 \t***//", "" };
+                ls.Add(line);
 
-                aa = new string[] { "" };
-                ls.Add(aa);
-                aa = new string[dgv.Columns.Count];
+                line = new string[] { "" };
+                ls.Add(line);
+                line = new string[dgv.Columns.Count];
                 i = 0;
                 if (dgv.ColumnHeadersVisible)
                 {
                     foreach (DataGridViewColumn dgvc in dgv.Columns)
                     {
-                        aa[i] = dgvc.HeaderText + ":String";
+                        line[i] = dgvc.HeaderText + ":String";
                         i++;
                     }
-                    ls.Add(aa);
+                    ls.Add(line);
                 }
 
                 foreach (DataGridViewRow dgvr in dgv.Rows)
                 {
                     i = 0;
-                    aa = new string[dgv.Columns.Count];
+                    line = new string[dgv.Columns.Count];
                     foreach (DataGridViewCell dgvc in dgvr.Cells)
                     {
                         if (dgvc != null && dgvc.Value != null)
                         {
-                            aa[i] = dgvc.Value.ToString();
+                            line[i] = dgvc.Value.ToString();
                         }
                         else
                         {
-                            aa[i] = "";
+                            line[i] = "";
                         }
                         i++;
                     }
-                    ls.Add(aa);
+                    ls.Add(line);
                 }
                 WriteCSV(false, ls);
             }
@@ -2065,23 +2065,23 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             if (arr_Chart.Count > 1)
             {
-                GetDgvForNordaTo();
+                GetDgvDataByDay();
             }
             else
             {
                 ArrayList ls = new ArrayList();
                 if (dgv_Chart.Rows.Count > 0)
                 {
-                    string[] aa;
-                    aa = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
-                    ls.Add(aa);
+                    string[] line;
+                    line = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
+                    ls.Add(line);
 
-                    string[] woAdmin = lblTitleLeft.Text.Split(':');
+                    string[] titleParts = lblTitleLeft.Text.Split(':');
                     string strOBJ = "", strTIME = "", strTYPE = "";
-                    if (woAdmin.Length == 2)
+                    if (titleParts.Length == 2)
                     {
-                        strOBJ = woAdmin[0];
-                        string[] timeScal = woAdmin[1].Split('-');
+                        strOBJ = titleParts[0];
+                        string[] timeScal = titleParts[1].Split('-');
                         if (timeScal.Length == 2)
                         {
                             strTIME = timeScal[0];
@@ -2089,31 +2089,31 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                         }
                     }
 
-                    aa = new string[] { "//*** 报表类型：" + strTYPE + "     ***//", "" };
-                    ls.Add(aa);
-                    aa = new string[] { "//*** 报表对象：" + strOBJ + "     ***//", "" };
-                    ls.Add(aa);
-                    aa = new string[] { "//*** 报表时间范围：" + strTIME + "     ***//", "" };
-                    ls.Add(aa);
-                    aa = new string[] { "//*** 导出日期：" + DateTime.Now.ToShortDateString() + "     ***//", "" };
-                    ls.Add(aa);
-                    aa = new string[] { "//*** 示例电子 ◎版权所有 2008-2009 \t***//", "" };
-                    ls.Add(aa);
+                    line = new string[] { "//*** 报表类型：" + strTYPE + "     ***//", "" };
+                    ls.Add(line);
+                    line = new string[] { "//*** 报表对象：" + strOBJ + "     ***//", "" };
+                    ls.Add(line);
+                    line = new string[] { "//*** 报表时间范围：" + strTIME + "     ***//", "" };
+                    ls.Add(line);
+                    line = new string[] { "//*** 导出日期：" + DateTime.Now.ToShortDateString() + "     ***//", "" };
+                    ls.Add(line);
+                    line = new string[] { "//*** 示例电子 ◎版权所有 2008-2009 \t***//", "" };
+                    ls.Add(line);
 
-                    aa = new string[] { "" };
-                    ls.Add(aa);
-                    aa = new string[] { dgv_Chart.Columns[0].HeaderText, dgv_Chart.Columns[1].HeaderText };
-                    ls.Add(aa);
+                    line = new string[] { "" };
+                    ls.Add(line);
+                    line = new string[] { dgv_Chart.Columns[0].HeaderText, dgv_Chart.Columns[1].HeaderText };
+                    ls.Add(line);
 
                     foreach (DataGridViewRow dgvr in dgv_Chart.Rows)
                     {
-                        aa = new string[2];
-                        aa[0] = dgvr.Cells[0].Value.ToString();
+                        line = new string[2];
+                        line[0] = dgvr.Cells[0].Value.ToString();
                         if (dgvr.Cells[1].Value != null)
                         {
-                            aa[1] = dgvr.Cells[1].Value.ToString();
+                            line[1] = dgvr.Cells[1].Value.ToString();
                         }
-                        ls.Add(aa);
+                        ls.Add(line);
                     }
                     WriteCSV(false, ls);
                 }
@@ -2124,21 +2124,21 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
         }
 
-        public void GetDgvForNordaTo()
+        public void GetDgvDataByDay()
         {
             ArrayList ls = new ArrayList();
             if (dgv_Chart.Rows.Count > 0)
             {
-                string[] aa;
-                aa = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
-                ls.Add(aa);
+                string[] line;
+                line = new string[] { "//*** TELRABEX 图表数据导出文件        ***//", "" };
+                ls.Add(line);
 
-                string[] woAdmin = lblTitleLeft.Text.Split(':');
+                string[] titleParts = lblTitleLeft.Text.Split(':');
                 string strOBJ = "", strTIME = "", strTYPE = "";
-                if (woAdmin.Length == 2)
+                if (titleParts.Length == 2)
                 {
-                    strOBJ = woAdmin[0];
-                    string[] timeScal = woAdmin[1].Split('-');
+                    strOBJ = titleParts[0];
+                    string[] timeScal = titleParts[1].Split('-');
                     if (timeScal.Length == 2)
                     {
                         strTIME = timeScal[0];
@@ -2146,21 +2146,21 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                     }
                 }
 
-                aa = new string[] { "//*** 报表类型：" + strTYPE + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 报表对象：" + strOBJ + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 报表时间范围：" + strTIME + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 导出日期：" + DateTime.Now.ToShortDateString() + "     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 版本号：V 1.0     ***//", "" };
-                ls.Add(aa);
-                aa = new string[] { "//*** 示例电子 ◎版权所有 2008-2009 \t***//", "" };
-                ls.Add(aa);
+                line = new string[] { "//*** 报表类型：" + strTYPE + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 报表对象：" + strOBJ + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 报表时间范围：" + strTIME + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 导出日期：" + DateTime.Now.ToShortDateString() + "     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 版本号：V 1.0     ***//", "" };
+                ls.Add(line);
+                line = new string[] { "//*** 示例电子 ◎版权所有 2008-2009 \t***//", "" };
+                ls.Add(line);
 
-                aa = new string[] { "" };
-                ls.Add(aa);
+                line = new string[] { "" };
+                ls.Add(line);
 
                 switch (props[0])
                 {
@@ -2170,18 +2170,18 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                         switch (strCustom)
                         {
                             case "yyyy-MM-dd HH:00:00":
-                                aa = new string[] { "", "00:00:00", "01:00:00", "02:00:00", "03:00:00", "04:00:00", "05:00:00", "06:00:00", "07:00:00", "08:00:00", "09:00:00", "10:00:00", "11:00:00", "12:00:00", "13:00:00", "14:00:00", "15:00:00", "16:00:00", "17:00:00", "18:00:00", "19:00:00", "20:00:00", "21:00:00", "22:00:00", "23:00:00" };
-                                ls.Add(aa);
+                                line = new string[] { "", "00:00:00", "01:00:00", "02:00:00", "03:00:00", "04:00:00", "05:00:00", "06:00:00", "07:00:00", "08:00:00", "09:00:00", "10:00:00", "11:00:00", "12:00:00", "13:00:00", "14:00:00", "15:00:00", "16:00:00", "17:00:00", "18:00:00", "19:00:00", "20:00:00", "21:00:00", "22:00:00", "23:00:00" };
+                                ls.Add(line);
                                 foreach (DataTable dt in arr_Chart)
                                 {
-                                    aa = new string[25];
-                                    aa[0] = dt.Rows[0]["HDSAVETIME"].ToString().Split(' ')[0];
+                                    line = new string[25];
+                                    line[0] = dt.Rows[0]["HDSAVETIME"].ToString().Split(' ')[0];
                                     foreach (DataRow dr in dt.Rows)
                                     {
                                         string _strI = dr["HDSAVETIME"].ToString().Split(' ')[1].Split(':')[0];
-                                        aa[int.Parse(_strI) + 1] = dr["HDUSED"].ToString();
+                                        line[int.Parse(_strI) + 1] = dr["HDUSED"].ToString();
                                     }
-                                    ls.Add(aa);
+                                    ls.Add(line);
                                 }
                                 break;
                         }
@@ -2320,15 +2320,15 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             sReport_Param5 sRepoT = new sReport_Param5();
             sRepoT.sysType = int.Parse(props[2]);
-            string[] wom = props[3].Split('_');
-            int[] tepm = new int[wom.Length];
-            int _tN = 0;
-            foreach (string s in wom)
+            string[] codeTexts = props[3].Split('_');
+            int[] codes = new int[codeTexts.Length];
+            int _n = 0;
+            foreach (string s in codeTexts)
             {
-                tepm[_tN] = int.Parse(s);
-                _tN++;
+                codes[_n] = int.Parse(s);
+                _n++;
             }
-            sRepoT.sysCode = tepm;
+            sRepoT.sysCode = codes;
             sRepoT.acsType = int.Parse(props[4]);
             sRepoT.startTime = DateTime.Parse(props[5]).Date;
             sRepoT.endTime = DateTime.Parse(props[6]).Date;
@@ -2348,15 +2348,15 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             ent ret;
             sReport_Param6 sRepoT = new sReport_Param6();
             sRepoT.sysType = int.Parse(props[2]);
-            string[] wom = props[3].Split('_');
-            int[] tepm = new int[wom.Length];
-            int _tN = 0;
-            foreach (string s in wom)
+            string[] codeTexts = props[3].Split('_');
+            int[] codes = new int[codeTexts.Length];
+            int _n = 0;
+            foreach (string s in codeTexts)
             {
-                tepm[_tN] = int.Parse(s);
-                _tN++;
+                codes[_n] = int.Parse(s);
+                _n++;
             }
-            sRepoT.sysCode = tepm;
+            sRepoT.sysCode = codes;
             sRepoT.acsType = int.Parse(props[4]);
             sRepoT.startTime = DateTime.Parse(props[5]).Date;
             sRepoT.endTime = DateTime.Parse(props[6]).Date;
@@ -2427,7 +2427,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
         }
         //获取显示 对象分类用量明细统计数据
-        private ent ShowStageAccUsedDetail()
+        private ent GetTableStageAccUsedDetail()
         {
             sReport_Param25 sAs = new sReport_Param25();
             sAs.AccID = int.Parse(props[3]);
@@ -2690,9 +2690,9 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
         }
         //获取显示 核算日用量明细统计表--账户归类
-        private ent GetTableReport38(out string para24)
+        private ent GetTableReport38(out string para)
         {
-            para24 = "";
+            para = "";
             sReport_Param38 sRep = new sReport_Param38();
             sRep.AccID = int.Parse(props[3]);
             sRep.startTime = DateTime.Parse(props[4]).Date;
@@ -2708,7 +2708,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             sRep.AccItem[5] = int.Parse(sA[5]);
             sRep.AccItem[6] = int.Parse(sA[6]);
             sRep.AccItem[7] = int.Parse(sA[7]);
-            if (ic.GetTableReport38(sRep, ref dt_Chart,ref para24) == ent.Yes)
+            if (ic.GetTableReport38(sRep, ref dt_Chart,ref para) == ent.Yes)
             {
                 string strNull = "";
                 return CheckDTChart(out strNull);
@@ -2748,23 +2748,23 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
         }
         //获取显示 当天数据收集用量统计表
-        private ent GetTableReport40(out string para24)
+        private ent GetTableReport40(out string para)
         {
-            para24 = "";
+            para = "";
             sReport_Param40 sRep = new sReport_Param40();
             sRep.sysType = int.Parse(props[3]);
-            string[] sys = props[4].Split('_');
-            int[] sys1 = new int[sys.Length];
-            int _ss = 0;
-            foreach (string s in sys)
+            string[] codeTexts = props[4].Split('_');
+            int[] codes = new int[codeTexts.Length];
+            int _n = 0;
+            foreach (string s in codeTexts)
             {
-                sys1[_ss] = int.Parse(s);
-                _ss++;
+                codes[_n] = int.Parse(s);
+                _n++;
             }
-            sRep.sysCode = sys1;
+            sRep.sysCode = codes;
             sRep.startTime = DateTime.Parse(props[5]).Date;
             sRep.endTime = DateTime.Parse(props[6]).Date;
-            if (ic.GetTableReport40(sRep, ref dt_Chart,ref para24) == ent.Yes)
+            if (ic.GetTableReport40(sRep, ref dt_Chart,ref para) == ent.Yes)
             {
                 string strNull = "";
                 return CheckDTChart(out strNull);
@@ -2780,15 +2780,15 @@ namespace IXRITOR.TELRABEX.Client.DataReport
         {
             sReport_Param41 sRep = new sReport_Param41();
             sRep.sysType = int.Parse(props[3]);
-            string[] sys = props[4].Split('_');
-            int[] sys1 = new int[sys.Length];
-            int _ss = 0;
-            foreach (string s in sys)
+            string[] codeTexts = props[4].Split('_');
+            int[] codes = new int[codeTexts.Length];
+            int _n = 0;
+            foreach (string s in codeTexts)
             {
-                sys1[_ss] = int.Parse(s);
-                _ss++;
+                codes[_n] = int.Parse(s);
+                _n++;
             }
-            sRep.sysCode = sys1;
+            sRep.sysCode = codes;
             sRep.startTime = DateTime.Parse(props[5]).Date;
             sRep.endTime = DateTime.Parse(props[6]).Date;
             if (ic.GetTableReport41(sRep, ref dt_Chart) == ent.Yes)
@@ -2823,11 +2823,11 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
         }
         //获取显示 交易原始记录统计表--按类别
-        private ent GetTableReport45(out string para24)
+        private ent GetTableReport45(out string para)
         {
-            para24 = "";
+            para = "";
             sReport_Param45 sRep = new sReport_Param45();
-            string _path = props[0];
+            string reportNum = props[0];
             sRep.AccID = int.Parse(props[3]);
             sRep.startTime = DateTime.Parse(props[4]).Date;
             sRep.endTime = DateTime.Parse(props[5]).Date;
@@ -2842,7 +2842,7 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             sRep.AccItem[5] = int.Parse(sA[5]);
             sRep.AccItem[6] = int.Parse(sA[6]);
             sRep.AccItem[7] = int.Parse(sA[7]);
-            if (ic.GetTableReport45(_path, sRep, ref dt_Chart,ref para24) == ent.Yes)
+            if (ic.GetTableReport45(reportNum, sRep, ref dt_Chart,ref para) == ent.Yes)
             {
                 string strNull = "";
                 return CheckDTChart(out strNull);
@@ -2854,24 +2854,24 @@ namespace IXRITOR.TELRABEX.Client.DataReport
             }
         }
         //获取显示 交易原始记录统计表--按人分组
-        private ent GetTableReport46(out string para24)
+        private ent GetTableReport46(out string para)
         {
-            para24 = "";
+            para = "";
             sReport_Param46 sRep = new sReport_Param46();
-            string _path = props[0];
+            string reportNum = props[0];
             sRep.sysType = int.Parse(props[3]);
-            string[] sys = props[4].Split('_');
-            int[] sys1 = new int[sys.Length];
-            int _ss = 0;
-            foreach (string s in sys)
+            string[] codeTexts = props[4].Split('_');
+            int[] codes = new int[codeTexts.Length];
+            int _n = 0;
+            foreach (string s in codeTexts)
             {
-                sys1[_ss] = int.Parse(s);
-                _ss++;
+                codes[_n] = int.Parse(s);
+                _n++;
             }
-            sRep.sysCode = sys1;
+            sRep.sysCode = codes;
             sRep.startTime = DateTime.Parse(props[5]).Date;
             sRep.endTime = DateTime.Parse(props[6]).Date;
-            if (ic.GetTableReport45(_path, sRep, ref dt_Chart,ref para24) == ent.Yes)
+            if (ic.GetTableReport45(reportNum, sRep, ref dt_Chart,ref para) == ent.Yes)
             {
                 string strNull = "";
                 return CheckDTChart(out strNull);
@@ -2941,104 +2941,104 @@ namespace IXRITOR.TELRABEX.Client.DataReport
                 lblWait.Visible = false;
                 picWait.Visible = false;
                 halfMin = 0;
-                ent oo;
+                ent ret;
                 switch (props[0])
                 {
                     case "1":
-                        oo = ShowMDChart();
+                        ret = ShowMDChart();
                         break;
                     case "2":
-                        oo = ShowACDetailsChart();
+                        ret = ShowACDetailsChart();
                         break;
                     case "3":
-                        oo = ShowACSummaryChart();
+                        ret = ShowACSummaryChart();
                         break;
                     case "4":
-                        oo = ShowACItemSummaryChart();
+                        ret = ShowACItemSummaryChart();
                         break;
                     case "5":
-                        oo = ShowReport5();
+                        ret = ShowReport5();
                         break;
                     case "6":
-                        oo = ShowReport6();
+                        ret = ShowReport6();
                         break;
                     case "21":
-                        oo = ShowDetailsForFinancialOperations("Report_FinanceDetail");
+                        ret = ShowDetailsForFinancialOperations("Report_FinanceDetail");
                         break;
                     case "22":
-                        oo = ShowDetailsForFinancialOperations("Report_FinanceTotal");
+                        ret = ShowDetailsForFinancialOperations("Report_FinanceTotal");
                         break;
                     case "23":
-                        oo = ShowDetailsForFinancialOperations("Report_FinanceCred");
+                        ret = ShowDetailsForFinancialOperations("Report_FinanceCred");
                         break;
                     case "24":
-                        oo = ShowAccountSummaryMeasures("Report_AccUsedTotal");
+                        ret = ShowAccountSummaryMeasures("Report_AccUsedTotal");
                         break;
                     case "25":
-                        oo = ShowStageAccUsedDetail("Report_AccUsedDetail");
+                        ret = ShowStageAccUsedDetail("Report_AccUsedDetail");
                         break;
                     case "26":
-                        oo = ShowSummaryForHardDrvice("Report_MeterGroupTotal");
+                        ret = ShowSummaryForHardDrvice("Report_MeterGroupTotal");
                         break;
                     case "27":
-                        oo = ShowDetailsForHardDrvice("Report_MeterDetail");
+                        ret = ShowDetailsForHardDrvice("Report_MeterDetail");
                         break;
                     case "28":
-                        oo = ShowRM_HDReferenceTable("Report_RoomToQueryNo");
+                        ret = ShowRM_HDReferenceTable("Report_RoomToQueryNo");
                         break;
                     case "31":
-                        oo = ShowACBalancesSummary("Report_AccMoneyTotal");
+                        ret = ShowACBalancesSummary("Report_AccMoneyTotal");
                         break;
                     case "32":
-                        oo = ShowAccStrike("Report_AccStrike");
+                        ret = ShowAccStrike("Report_AccStrike");
                         break;
                     case "33":
-                        oo = ShowMeterDayDetails();
+                        ret = ShowMeterDayDetails();
                         break;
                     case "34":
-                        oo = ShowReport34("Report_AccOPDetail");
+                        ret = ShowReport34("Report_AccOPDetail");
                         break;
                     case "35":
-                        oo = ShowReport35("Report_AccOPDetail");
+                        ret = ShowReport35("Report_AccOPDetail");
                         break;
                     case "36":
-                        oo = ShowReport36("Report_AccStrikeDetail");
+                        ret = ShowReport36("Report_AccStrikeDetail");
                         break;
                     case "37":
-                        oo = ShowReport37("Report_AccMeterMoneyDetail");
+                        ret = ShowReport37("Report_AccMeterMoneyDetail");
                         break;
                     case "38":
-                        oo = ShowReport38("Report_38");
+                        ret = ShowReport38("Report_38");
                         break;
                     case "39":
-                        oo = ShowReport39("Report_39");
+                        ret = ShowReport39("Report_39");
                         break;
                     case "40":
-                        oo = ShowReport40("Report_38");
+                        ret = ShowReport40("Report_38");
                         break;
                     case "41":
-                        oo = ShowReport41("Report_AccUsedTotal");
+                        ret = ShowReport41("Report_AccUsedTotal");
                         break;
                     case "43":
-                        oo = ShowReport43("Report_43");
+                        ret = ShowReport43("Report_43");
                         break;
                     case "45":
-                        oo = ShowReport45("Report_45");
+                        ret = ShowReport45("Report_45");
                         break;
                     case "46":
-                        oo = ShowReport46("Report_45");
+                        ret = ShowReport46("Report_45");
                         break;
                     case "47":
-                        oo = ShowReport45("Report_47");
+                        ret = ShowReport45("Report_47");
                         break;
                     case "48":
-                        oo = ShowReport46("Report_47");
+                        ret = ShowReport46("Report_47");
                         break;
                     default:
-                        oo = ent.No;
+                        ret = ent.No;
                         break;
                 }
-                if (oo == ent.No)
+                if (ret == ent.No)
                 {
                     switch (props[0])
                     {
@@ -3060,8 +3060,8 @@ namespace IXRITOR.TELRABEX.Client.DataReport
 
         private void label1_Click(object sender, EventArgs e)
         {
-            ReportBaseForm tt = new ReportBaseForm(arrValues,arrTexts);
-            tt.Show();
+            ReportBaseForm frm = new ReportBaseForm(arrValues,arrTexts);
+            frm.Show();
         }
 	}
 }
